@@ -1,0 +1,153 @@
+// Stand-in for the Unity engine: objects, components and a physics of sphere colliders only.
+using System.Reflection;
+
+namespace UnityEngine
+{
+    public struct Vector3
+    {
+        public float x, y, z;
+
+        public Vector3(float x, float y, float z) => (this.x, this.y, this.z) = (x, y, z);
+
+        public static Vector3 one => new(1, 1, 1);
+        public float sqrMagnitude => x * x + y * y + z * z;
+        public static Vector3 operator +(Vector3 a, Vector3 b) => new(a.x + b.x, a.y + b.y, a.z + b.z);
+        public static Vector3 operator -(Vector3 a, Vector3 b) => a + b * -1;
+        public static Vector3 operator *(Vector3 a, float d) => new(a.x * d, a.y * d, a.z * d);
+    }
+
+    public struct Ray
+    {
+        public Vector3 origin, direction;
+
+        public Ray(Vector3 origin, Vector3 direction) => (this.origin, this.direction) = (origin, direction * (1 / MathF.Sqrt(direction.sqrMagnitude)));
+
+        public Vector3 GetPoint(float distance) => origin + direction * distance;
+    }
+
+    public struct RaycastHit
+    {
+        public Vector3 point;
+        public float distance;
+        public Collider collider;
+    }
+
+    public struct Color
+    {
+        public float r, a;
+        public static Color red => new() { r = 1, a = 1 };
+    }
+
+    public enum PrimitiveType
+    {
+        Sphere
+    }
+
+    public static class Mathf
+    {
+        public static float Max(float a, float b) => MathF.Max(a, b);
+    }
+
+    public class Object
+    {
+        private bool destroyed;
+
+        public static void Destroy(Object obj) => obj.destroyed = true;
+        public static implicit operator bool(Object obj) => obj != null && !obj.destroyed;
+    }
+
+    public class Shader
+    {
+        public static Shader Find(string name) => new();
+    }
+
+    public class Material
+    {
+        public Material(Shader shader)
+        {
+        }
+
+        public void SetColor(string name, Color value)
+        {
+        }
+    }
+
+    public class Transform
+    {
+        public Vector3 position, localScale = Vector3.one;
+    }
+
+    public class GameObject : Object
+    {
+        private readonly List<Component> components = new();
+        public Transform transform = new();
+        public int layer;
+
+        public static GameObject CreatePrimitive(PrimitiveType type)
+        {
+            GameObject obj = new();
+            obj.AddComponent<SphereCollider>();
+            obj.AddComponent<MeshRenderer>();
+            return obj;
+        }
+
+        public T GetComponent<T>() => components.OfType<T>().FirstOrDefault(c => c as Object);
+
+        public T AddComponent<T>() where T : Component, new()
+        {
+            T component = new() { gameObject = this };
+            components.Add(component);
+            typeof(T).GetMethod("Awake", BindingFlags.Instance | BindingFlags.NonPublic)?.Invoke(component, null);
+            return component;
+        }
+    }
+
+    public class Component : Object
+    {
+        public GameObject gameObject;
+    }
+
+    public class Collider : Component
+    {
+    }
+
+    public class SphereCollider : Collider
+    {
+        internal static readonly List<SphereCollider> All = new();
+
+        public SphereCollider() => All.Add(this);
+    }
+
+    public class MeshRenderer : Component
+    {
+        public Material sharedMaterial;
+    }
+
+    public class MonoBehaviour : Component
+    {
+    }
+
+    public class Physics
+    {
+        public static bool Raycast(Ray ray, out RaycastHit hit, float maxDistance, int layerMask) => SphereCast(ray, 0, out hit, maxDistance, layerMask);
+
+        public static bool Linecast(Vector3 start, Vector3 end, out RaycastHit hit, int layerMask) => Raycast(new(start, end - start), out hit, MathF.Sqrt((end - start).sqrMagnitude), layerMask);
+
+        public static bool SphereCast(Ray ray, float radius, out RaycastHit hit, float maxDistance, int layerMask)
+        {
+            hit = default;
+            foreach (SphereCollider c in SphereCollider.All.Where(s => s && s.gameObject && (layerMask >> s.gameObject.layer & 1) != 0))
+            {
+                Vector3 center = c.gameObject.transform.position, toCenter = center - ray.origin;
+                float reach = c.gameObject.transform.localScale.x / 2 + radius;
+                float along = toCenter.x * ray.direction.x + toCenter.y * ray.direction.y + toCenter.z * ray.direction.z;
+                float t = along - MathF.Sqrt(along * along - toCenter.sqrMagnitude + reach * reach);
+                if (t >= 0 && t <= maxDistance && (!hit.collider || t < hit.distance))
+                {
+                    hit = new() { point = ray.GetPoint(t) + (center - ray.GetPoint(t)) * (radius / reach), distance = t, collider = c };
+                }
+            }
+            return hit.collider;
+        }
+    }
+}
