@@ -1,14 +1,10 @@
-// Stand-in for the Unity engine: objects, components and a physics of sphere colliders only.
+// Stand-in for the Unity engine; its physics knows sphere colliders only.
 using System.Reflection;
 
 namespace UnityEngine
 {
-    public struct Vector3
+    public record struct Vector3(float x, float y, float z)
     {
-        public float x, y, z;
-
-        public Vector3(float x, float y, float z) => (this.x, this.y, this.z) = (x, y, z);
-
         public static Vector3 one => new(1, 1, 1);
         public float sqrMagnitude => x * x + y * y + z * z;
         public static Vector3 operator +(Vector3 a, Vector3 b) => new(a.x + b.x, a.y + b.y, a.z + b.z);
@@ -16,21 +12,14 @@ namespace UnityEngine
         public static Vector3 operator *(Vector3 a, float d) => new(a.x * d, a.y * d, a.z * d);
     }
 
-    public struct Ray
+    public record struct Ray(Vector3 origin, Vector3 direction)
     {
-        public Vector3 origin, direction;
-
-        public Ray(Vector3 origin, Vector3 direction) => (this.origin, this.direction) = (origin, direction * (1 / MathF.Sqrt(direction.sqrMagnitude)));
+        public Vector3 direction = direction * (1 / MathF.Sqrt(direction.sqrMagnitude));
 
         public Vector3 GetPoint(float distance) => origin + direction * distance;
     }
 
-    public struct RaycastHit
-    {
-        public Vector3 point;
-        public float distance;
-        public Collider collider;
-    }
+    public record struct RaycastHit(Vector3 point, float distance, SphereCollider collider);
 
     public struct Color
     {
@@ -61,12 +50,8 @@ namespace UnityEngine
         public static Shader Find(string name) => new();
     }
 
-    public class Material
+    public record Material(Shader shader)
     {
-        public Material(Shader shader)
-        {
-        }
-
         public void SetColor(string name, Color value)
         {
         }
@@ -83,13 +68,7 @@ namespace UnityEngine
         public Transform transform = new();
         public int layer;
 
-        public static GameObject CreatePrimitive(PrimitiveType type)
-        {
-            GameObject obj = new();
-            obj.AddComponent<SphereCollider>();
-            obj.AddComponent<MeshRenderer>();
-            return obj;
-        }
+        public static GameObject CreatePrimitive(PrimitiveType type) => new GameObject().AddComponent<SphereCollider>().gameObject.AddComponent<MeshRenderer>().gameObject;
 
         public T GetComponent<T>() => components.OfType<T>().FirstOrDefault(c => c as Object);
 
@@ -107,11 +86,7 @@ namespace UnityEngine
         public GameObject gameObject;
     }
 
-    public class Collider : Component
-    {
-    }
-
-    public class SphereCollider : Collider
+    public class SphereCollider : Component
     {
         internal static readonly List<SphereCollider> All = new();
 
@@ -123,10 +98,6 @@ namespace UnityEngine
         public Material sharedMaterial;
     }
 
-    public class MonoBehaviour : Component
-    {
-    }
-
     public class Physics
     {
         public static bool Raycast(Ray ray, out RaycastHit hit, float maxDistance, int layerMask) => SphereCast(ray, 0, out hit, maxDistance, layerMask);
@@ -135,16 +106,16 @@ namespace UnityEngine
 
         public static bool SphereCast(Ray ray, float radius, out RaycastHit hit, float maxDistance, int layerMask)
         {
-            hit = default;
-            foreach (SphereCollider c in SphereCollider.All.Where(s => s && s.gameObject && (layerMask >> s.gameObject.layer & 1) != 0))
+            hit = new(default, maxDistance, null);
+            foreach (SphereCollider c in SphereCollider.All.Where(s => s && (layerMask >> s.gameObject.layer & 1) != 0))
             {
                 Vector3 center = c.gameObject.transform.position, toCenter = center - ray.origin;
                 float reach = c.gameObject.transform.localScale.x / 2 + radius;
                 float along = toCenter.x * ray.direction.x + toCenter.y * ray.direction.y + toCenter.z * ray.direction.z;
                 float t = along - MathF.Sqrt(along * along - toCenter.sqrMagnitude + reach * reach);
-                if (t >= 0 && t <= maxDistance && (!hit.collider || t < hit.distance))
+                if (t >= 0 && t <= hit.distance)
                 {
-                    hit = new() { point = ray.GetPoint(t) + (center - ray.GetPoint(t)) * (radius / reach), distance = t, collider = c };
+                    hit = new(ray.GetPoint(t) + (center - ray.GetPoint(t)) * (radius / reach), t, c);
                 }
             }
             return hit.collider;
