@@ -1,4 +1,4 @@
-// Stand-ins for the game, its loader BepInEx and its mod framework, which patches through Lib.Harmony.
+// Stand-ins for the game, its loader BepInEx and its mod framework.
 using System.Reflection;
 using BepInEx.Configuration;
 using HarmonyLib;
@@ -10,11 +10,7 @@ namespace EFT
     {
         public static int InteractiveLootMaskWPlayer = 2, LootMaskObstruction = 4;
 
-        public GameObject FindInteractable(Ray ray, out RaycastHit hit)
-        {
-            hit = default;
-            return null;
-        }
+        public GameObject FindInteractable(Ray ray, out RaycastHit hit) => throw new NotImplementedException();
     }
 
     public class EFTHardSettings
@@ -23,9 +19,7 @@ namespace EFT
         public float LOOT_RAYCAST_DISTANCE = 2, PLAYER_RAYCAST_DISTANCE = 1.5f, BEHIND_CAST = 1;
     }
 
-    public class EFTPhysicsClass : Physics
-    {
-    }
+    public class EFTPhysicsClass : Physics;
 }
 
 namespace BepInEx
@@ -58,18 +52,12 @@ namespace BepInEx.Configuration
 
 namespace SPT.Reflection.Patching
 {
-    public class PatchPrefixAttribute : Attribute
-    {
-    }
+    public class PatchPrefixAttribute : Attribute;
 
     public abstract class ModulePatch
     {
         protected abstract MethodBase GetTargetMethod();
 
-        public void Enable()
-        {
-            MethodInfo prefix = GetType().GetMethods(AccessTools.all).First(m => m.IsDefined(typeof(PatchPrefixAttribute)));
-            new Harmony(GetType().FullName).Patch(GetTargetMethod(), new(prefix));
-        }
+        public void Enable() => new Harmony(GetType().Name).Patch(GetTargetMethod(), new(AccessTools.FirstMethod(GetType(), m => m.IsDefined(typeof(PatchPrefixAttribute)))));
     }
 }

@@ -1,5 +1,6 @@
-// Stand-in for the Unity engine; its physics knows sphere colliders only.
-using System.Reflection;
+// Stand-in for the Unity engine; its physics knows spheres only.
+global using Mathf = System.MathF;
+using HarmonyLib;
 
 namespace UnityEngine
 {
@@ -7,8 +8,7 @@ namespace UnityEngine
     {
         public static Vector3 one => new(1, 1, 1);
         public float sqrMagnitude => x * x + y * y + z * z;
-        public static Vector3 operator +(Vector3 a, Vector3 b) => new(a.x + b.x, a.y + b.y, a.z + b.z);
-        public static Vector3 operator -(Vector3 a, Vector3 b) => a + b * -1;
+        public static Vector3 operator -(Vector3 a, Vector3 b) => new(a.x - b.x, a.y - b.y, a.z - b.z);
         public static Vector3 operator *(Vector3 a, float d) => new(a.x * d, a.y * d, a.z * d);
     }
 
@@ -16,15 +16,14 @@ namespace UnityEngine
     {
         public Vector3 direction = direction * (1 / MathF.Sqrt(direction.sqrMagnitude));
 
-        public Vector3 GetPoint(float distance) => origin + direction * distance;
+        public Vector3 GetPoint(float distance) => origin - direction * -distance;
     }
 
     public record struct RaycastHit(Vector3 point, float distance, SphereCollider collider);
 
-    public struct Color
+    public record struct Color(float a)
     {
-        public float r, a;
-        public static Color red => new() { r = 1, a = 1 };
+        public static Color red => new(1);
     }
 
     public enum PrimitiveType
@@ -32,17 +31,12 @@ namespace UnityEngine
         Sphere
     }
 
-    public static class Mathf
-    {
-        public static float Max(float a, float b) => MathF.Max(a, b);
-    }
-
     public class Object
     {
         private bool destroyed;
 
         public static void Destroy(Object obj) => obj.destroyed = true;
-        public static implicit operator bool(Object obj) => obj != null && !obj.destroyed;
+        public static implicit operator bool(Object obj) => obj is { destroyed: false };
     }
 
     public class Shader
@@ -64,7 +58,7 @@ namespace UnityEngine
 
     public class GameObject : Object
     {
-        private readonly List<Component> components = new();
+        private List<Component> components = [];
         public Transform transform = new();
         public int layer;
 
@@ -76,7 +70,7 @@ namespace UnityEngine
         {
             T component = new() { gameObject = this };
             components.Add(component);
-            typeof(T).GetMethod("Awake", BindingFlags.Instance | BindingFlags.NonPublic)?.Invoke(component, null);
+            AccessTools.Method(typeof(T), "Awake")?.Invoke(component, null);
             return component;
         }
     }
@@ -88,7 +82,7 @@ namespace UnityEngine
 
     public class SphereCollider : Component
     {
-        internal static readonly List<SphereCollider> All = new();
+        internal static List<SphereCollider> All = [];
 
         public SphereCollider() => All.Add(this);
     }
@@ -109,13 +103,12 @@ namespace UnityEngine
             hit = new(default, maxDistance, null);
             foreach (SphereCollider c in SphereCollider.All.Where(s => s && (layerMask >> s.gameObject.layer & 1) != 0))
             {
-                Vector3 center = c.gameObject.transform.position, toCenter = center - ray.origin;
-                float reach = c.gameObject.transform.localScale.x / 2 + radius;
-                float along = toCenter.x * ray.direction.x + toCenter.y * ray.direction.y + toCenter.z * ray.direction.z;
-                float t = along - MathF.Sqrt(along * along - toCenter.sqrMagnitude + reach * reach);
+                Vector3 center = c.gameObject.transform.position;
+                float reach = c.gameObject.transform.localScale.x / 2 + radius, near = (center - ray.origin).sqrMagnitude;
+                float along = (near - (center - ray.GetPoint(1)).sqrMagnitude + 1) / 2, t = along - MathF.Sqrt(along * along - near + reach * reach);
                 if (t >= 0 && t <= hit.distance)
                 {
-                    hit = new(ray.GetPoint(t) + (center - ray.GetPoint(t)) * (radius / reach), t, c);
+                    hit = new(ray.GetPoint(t) - (ray.GetPoint(t) - center) * (radius / reach), t, c);
                 }
             }
             return hit.collider;
