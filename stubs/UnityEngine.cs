@@ -108,7 +108,7 @@ namespace UnityEngine
                 float along = (near - (center - ray.GetPoint(1)).sqrMagnitude + 1) / 2, t = along - MathF.Sqrt(along * along - near + reach * reach);
                 if (t >= 0 && t <= hit.distance)
                 {
-                    hit = new(ray.GetPoint(t) - (ray.GetPoint(t) - center) * (radius / reach), t, c);
+                    hit = new(center - (center - ray.GetPoint(t)) * (1 - radius / reach), t, c);
                 }
             }
             return hit.collider;
